@@ -1,5 +1,6 @@
 using System;
 using Xamarin.Forms;
+using SelbeLor.ViewModels;
 
 namespace SelbeLor.Pages
 {
