@@ -40,10 +40,10 @@ namespace SelbeLor.Pages
         {
             // The cast throws if the current application is not SelbeLor.App; a null RootPage makes
             // the tap do nothing.
-            RootPage r = ((SelbeLor.App)App.Current).RootPage;
-            if( r!= null)
+            RootPage rootPage = ((SelbeLor.App)App.Current).RootPage;
+            if( rootPage!= null)
             {
-                r.IsPresented = true;
+                rootPage.IsPresented = true;
             }
         }
 
