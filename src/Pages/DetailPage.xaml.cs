@@ -52,10 +52,9 @@ namespace SelbeLor.Pages
         protected AppLinkEntry GetAppLink()
         {
             AppLinkEntry ale = new AppLinkEntry();
-            String url = "https://www.docpay.example/activation/activate";
             ale.Title = "MelriVia email authentication / activation";
             ale.Description = "Welcome To MelriVia";
-            ale.AppLinkUri = new Uri(url, UriKind.RelativeOrAbsolute);
+            ale.AppLinkUri = new Uri("https://www.docpay.example/activation/activate", UriKind.RelativeOrAbsolute);
             if (Device.OS == TargetPlatform.iOS)
             {
                 // Only iOS entries get a thumbnail; on Android it stays unset.
