@@ -40,7 +40,7 @@ namespace SelbeLor.Pages
         {
             // The cast throws if the current application is not SelbeLor.App; a null RootPage makes
             // the tap do nothing.
-            RootPage rootPage = ((SelbeLor.App)App.Current).RootPage;
+            RootPage rootPage = ((App)Application.Current).RootPage;
             if( rootPage!= null)
             {
                 rootPage.IsPresented = true;

@@ -23,7 +23,7 @@ namespace SelbeLor.Pages
             // Set separately because detailPage sits inside a NavigationPage.
             detailPage.BindingContext = _rootPageVM;
 
-            (Xamarin.Forms.Application.Current as SelbeLor.App).RootPage = this;
+            (Application.Current as App).RootPage = this;
 		}
 
         protected void OnMenuTapped(object sender, EventArgs e)
